@@ -1,0 +1,23 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using System.ServiceModel.Channels;
+using System.IO;
+using System.Xml;
+
+namespace Lab_3_Web_Service_1._0
+{
+    public class CrossDomainService : ICrossDomainService
+    {
+        public Message ProvidePolicyFile()
+        {
+            // FileShare.Read lets concurrent requests open the policy file at once; the path
+            // resolves against the working directory.
+            var file = File.Open("ClientAccessPolicy.xml", FileMode.Open, FileAccess.Read, FileShare.Read);
+            XmlReader reader = XmlReader.Create(file);
+            // MessageVersion.None sends the XML body without a SOAP envelope.
+            Message result = Message.CreateMessage(MessageVersion.None, "", reader);
+
+            return result;
+        }
+    }
+}
