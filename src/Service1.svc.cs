@@ -17,10 +17,10 @@ namespace Lab_3_Web_Service_1._0
         /// </summary>
         private static Dictionary<string, List<string>> validWords = new Dictionary<string, List<string>>();
         /// <summary>
-        /// Per instance, so a new instance with this flag false reads the file again and appends
-        /// duplicate words to the shared dictionary.
+        /// Static, like validWords, so the file is read into the shared dictionary only once,
+        /// whichever instance calls loadDictionary.
         /// </summary>
-        private bool loadedDictionary = false;
+        private static bool loadedDictionary = false;
 
         //Methods
         public void loadDictionary()
