@@ -21,14 +21,21 @@ namespace Lab_3_Web_Service_1._0
         /// whichever instance calls loadDictionary.
         /// </summary>
         private static bool loadedDictionary = false;
+        /// <summary>
+        /// Held while loading, so instances that call loadDictionary at once read the file in turn.
+        /// </summary>
+        private static readonly object loadLock = new object();
 
         //Methods
         public void loadDictionary()
         {
-            if (!loadedDictionary)
+            lock (loadLock)
             {
-                this.readFromWordsText();
-                loadedDictionary = true;
+                if (!loadedDictionary)
+                {
+                    this.readFromWordsText();
+                    loadedDictionary = true;
+                }
             }
         }
 
