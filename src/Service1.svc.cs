@@ -116,32 +116,33 @@ namespace Lab_3_Web_Service_1._0
                 string path = Directory.GetCurrentDirectory();
                 path += "\\english-words.txt";
 
-                StreamReader fileReader = new StreamReader(path);
-
-                while(true)
+                using (StreamReader fileReader = new StreamReader(path))
                 {
-                    string line = fileReader.ReadLine();
-                    if (line == null)
+                    while(true)
                     {
-                        break;
-                    }
+                        string line = fileReader.ReadLine();
+                        if (line == null)
+                        {
+                            break;
+                        }
 
-                    // Lowercasing first makes "Cat" and "cat" share key "228"; the stored word
-                    // keeps its original case.
-                    string key = generateKey(line.ToLower());
-                    List<string> results;
+                        // Lowercasing first makes "Cat" and "cat" share key "228"; the stored word
+                        // keeps its original case.
+                        string key = generateKey(line.ToLower());
+                        List<string> results;
 
-                    validWords.TryGetValue(key, out results);
+                        validWords.TryGetValue(key, out results);
 
-                    if(results == null)
-                    {
-                        results = new List<string>();
-                        results.Add(line);
-                        validWords.Add(key, results);
-                    }
-                    else
-                    {
-                        results.Add(line);
+                        if(results == null)
+                        {
+                            results = new List<string>();
+                            results.Add(line);
+                            validWords.Add(key, results);
+                        }
+                        else
+                        {
+                            results.Add(line);
+                        }
                     }
                 }
             }
@@ -150,6 +151,8 @@ namespace Lab_3_Web_Service_1._0
                 System.Console.WriteLine("The file could not be read:");
                 System.Console.WriteLine(e.Message);
                 System.Console.WriteLine(e.StackTrace);
+                // Rethrown, so loadDictionary fails and stays unloaded, to be tried again.
+                throw;
             }
         }
 
