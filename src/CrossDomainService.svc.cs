@@ -3,6 +3,7 @@ using System.ServiceModel.Web;
 using System.ServiceModel.Channels;
 using System.IO;
 using System.Xml;
+using System.Xml.Linq;
 
 namespace Lab_3_Web_Service_1._0
 {
@@ -12,12 +13,15 @@ namespace Lab_3_Web_Service_1._0
         {
             // FileShare.Read lets concurrent requests open the policy file at once; the path
             // resolves against the working directory.
-            var file = File.Open("ClientAccessPolicy.xml", FileMode.Open, FileAccess.Read, FileShare.Read);
-            XmlReader reader = XmlReader.Create(file);
-            // MessageVersion.None sends the XML body without a SOAP envelope.
-            Message result = Message.CreateMessage(MessageVersion.None, "", reader);
+            // The policy is read into memory, so the file is closed before the reply is sent.
+            using (var file = File.Open("ClientAccessPolicy.xml", FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                XmlReader reader = XDocument.Load(file, LoadOptions.PreserveWhitespace).CreateReader();
+                // MessageVersion.None sends the XML body without a SOAP envelope.
+                Message result = Message.CreateMessage(MessageVersion.None, "", reader);
 
-            return result;
+                return result;
+            }
         }
     }
 }
