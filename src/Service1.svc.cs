@@ -9,7 +9,7 @@ namespace Lab_3_Web_Service_1._0
 {
     public class Service1 : IService1
     {
-        //variablelds
+        //Fields
         private List<string> completeWords;
         private List<string> validPrefix;
         /// <summary>
