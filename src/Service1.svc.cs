@@ -42,7 +42,6 @@ namespace Lab_3_Web_Service_1._0
         public List<string> getPredictiveText(string keyPresses)
         {
             //variables
-            string keyPress = keyPresses;
             List<string> toReturn = new List<string>();
 
             completeWords = new List<string>();
@@ -51,20 +50,20 @@ namespace Lab_3_Web_Service_1._0
             try
             {   
                 // Null input returns an empty list.
-                if (keyPress != null && validWords != null){
-                    if(validWords.ContainsKey(keyPress))
+                if (keyPresses != null && validWords != null){
+                    if(validWords.ContainsKey(keyPresses))
                     {
                         // An exact key match returns the stored list itself, not a copy.
-                        validWords.TryGetValue(keyPress, out completeWords);
+                        validWords.TryGetValue(keyPresses, out completeWords);
                         toReturn = completeWords;
                     }
-                    else if(!validWords.ContainsKey(keyPress))
+                    else if(!validWords.ContainsKey(keyPresses))
                     {
                         foreach(string item in validWords.Keys)
                         {
                             // Returns on the first key that starts with the input, so at most one
                             // prefix is given; which key comes first follows dictionary order.
-                            if(item.StartsWith(keyPress))
+                            if(item.StartsWith(keyPresses))
                             {
                                 List<string> isValid = null;
                                 validWords.TryGetValue(item, out isValid);
@@ -73,7 +72,7 @@ namespace Lab_3_Web_Service_1._0
                                 {
                                     // Words whose letters all map to digits have key length equal
                                     // to word length, so for input "43" a word "hello" gives "he".
-                                    returnString = toPrefix.Substring(0, keyPress.Length);
+                                    returnString = toPrefix.Substring(0, keyPresses.Length);
                                     break;
                                 }
 
@@ -89,7 +88,7 @@ namespace Lab_3_Web_Service_1._0
                         StringBuilder toReturnLine = new StringBuilder("");
 
                         // One dash per digit, e.g. "999" gives "---".
-                        for (int i = 0; i < keyPress.Length; i++)
+                        for (int i = 0; i < keyPresses.Length; i++)
                         {
                             toReturnLine.Append("-");
                         }
