@@ -18,9 +18,7 @@ namespace Lab_3_Web_Service_1._0
             {
                 XmlReader reader = XDocument.Load(file, LoadOptions.PreserveWhitespace).CreateReader();
                 // MessageVersion.None sends the XML body without a SOAP envelope.
-                Message result = Message.CreateMessage(MessageVersion.None, "", reader);
-
-                return result;
+                return Message.CreateMessage(MessageVersion.None, "", reader);
             }
         }
     }
