@@ -65,10 +65,10 @@ namespace Lab_3_Web_Service_1._0
                             // prefix is given; which key comes first follows dictionary order.
                             if(item.StartsWith(keyPresses))
                             {
-                                List<string> isValid = null;
-                                validWords.TryGetValue(item, out isValid);
+                                List<string> matchingWords = null;
+                                validWords.TryGetValue(item, out matchingWords);
                                 string returnString = "";
-                                foreach (string toPrefix in isValid)
+                                foreach (string toPrefix in matchingWords)
                                 {
                                     // Words whose letters all map to digits have key length equal
                                     // to word length, so for input "43" a word "hello" gives "he".
